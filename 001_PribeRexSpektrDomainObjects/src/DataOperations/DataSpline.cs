@@ -40,7 +40,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
                     CalculateSpline(mas, masT);
                 }
             }
-            var result = new MyData(mas, null) { Name = myData.Name, Settings = { Style = myData.Settings.Style.Clone() } };
+            var result = new MyData(mas, myData.Holder) { Name = myData.Name, Settings = { Style = myData.Settings.Style.Clone() } };
 
             return result;
         }

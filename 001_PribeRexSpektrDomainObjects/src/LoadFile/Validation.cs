@@ -8,7 +8,7 @@ namespace PribeRex.Spektr.DomainObjects.LoadFile
 {
 	public static class Validation
 	{
-		public static bool ValidateTableAndFillData(DataTable table, DataHolder holder)
+		public static bool ValidateTableAndFillData(this DataTable table, DataHolder holder)
 		{
 			var result = true;
 			for (int i = 0; i < table.Columns.Count; i++)
@@ -66,14 +66,14 @@ namespace PribeRex.Spektr.DomainObjects.LoadFile
 			return doubles;
 		}
 
-		public static bool TryGetHolder(DataTable data, int frequancy, out DataHolder holder)
+		public static bool TryGetHolder(this DataTable data, int frequancy, out DataHolder holder)
 		{
 			var array = GetManualTimes(frequancy, data.Rows.Count);
 			holder = new DataHolder(array);
 			return true;
 		}
 
-		public static bool TryGetHolder(DataTable data, string column, out DataHolder holder)
+		public static bool TryGetHolder(this DataTable data, string column, out DataHolder holder)
 		{
 			holder = null;
 			bool result = false;

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Runtime.Serialization;
 using PribeRex.Spektr.DomainObjects.Model.Results;
 using PribeRex.Spektr.DomainObjects.Utils;
-using Util.Collections;
 
 namespace PribeRex.Spektr.DomainObjects.Model
 {

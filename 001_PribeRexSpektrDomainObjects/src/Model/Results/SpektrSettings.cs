@@ -18,7 +18,7 @@ namespace PribeRex.Spektr.DomainObjects.Model.Results
         public double MaxHz { get; private set; }
         public double Step { get; private set; }
 
-        public SpektrSettings(int firstIndex, int lastIndex, double minHz, double maxHz, double step)
+        public SpektrSettings(int firstIndex, int lastIndex, double minHz, double maxHz, double step = 0)
         {
             FirstIndex = Math.Min(firstIndex, lastIndex);
             LastIndex = Math.Max(firstIndex, lastIndex);
