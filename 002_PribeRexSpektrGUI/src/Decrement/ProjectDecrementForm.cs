@@ -34,7 +34,7 @@ namespace PribeRex.Spektr.GUI.Decrement
                                                         {MyData.Vector.Z,new ListViewGroup("Z","Вісь Z")},
                                                         {MyData.Vector.X,new ListViewGroup("X","Вісь X")},
                                                         {MyData.Vector.Y,new ListViewGroup("Y","Вісь Y")},
-                                                        {MyData.Vector.Unknown,new ListViewGroup("O","Інші")}
+                                                        {MyData.Vector.O,new ListViewGroup("O","Інші")}
                                                     };
 
         private readonly List<DecrementView> _decrementFamilies = new List<DecrementView>();

@@ -11,6 +11,7 @@ namespace PribeRex.Spektr.GUI.LoadWizard
     using PribeRex.Spektr.GUI.Interfaces;
     using PribeRex.Spektr.GUI.MainForms;
     using PribeRex.Spektr.GUI.Helpers.MyDataHelpers;
+    using Splitter = PribeRex.Spektr.DomainObjects.LoadFile.Splitter;
 
     public partial class LoadFileForm : Form, IFormPreparable
     {
