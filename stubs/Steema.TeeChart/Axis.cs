@@ -220,7 +220,7 @@ namespace Steema.TeeChart
         {
             var magnitude = Math.Pow(10, Math.Floor(Math.Log10(rough)));
             var n = rough / magnitude;
-            return (n <= 1 ? 1 : n <= 2 ? 2 : n <= 5 ? 5 : 10) * magnitude;
+            return (n <= 1.5 ? 1 : n <= 3 ? 2 : n <= 7 ? 5 : 10) * magnitude;
         }
     }
 }

@@ -7,6 +7,7 @@ using System.Windows.Forms;
 using PribeRex.Spektr.DomainObjects.LoadFile;
 using PribeRex.Spektr.DomainObjects.Model;
 using PribeRex.Spektr.DomainObjects.Utils.Keepers;
+using PribeRex.Spektr.GUI.Analysis;
 using PribeRex.Spektr.GUI.Decrement;
 using PribeRex.Spektr.GUI.Fission;
 using PribeRex.Spektr.GUI.Interfaces;
@@ -34,6 +35,7 @@ namespace PribeRex.Spektr.GUI.MainForms
         private ToolStripMenuItem fissionMenuItem;
         private ToolStripMenuItem notesMenuItem;
         private ToolStripMenuItem analysisMenuItem;
+        private ToolStripMenuItem frequanciesMenuItem;
         private ToolStripMenuItem decrementsMenuItem;
         private ToolStripMenuItem helpMenuItem;
         private ToolStripMenuItem aboutMenuItem;
@@ -273,6 +275,19 @@ namespace PribeRex.Spektr.GUI.MainForms
             ShowOwned(HolderNotes.Instance);
         }
 
+        private void frequanciesMenuItem_Click(object sender, EventArgs e)
+        {
+            var holder = ActiveHolder;
+            if (holder == null || holder.Parent == null)
+            {
+                MessageBox.Show(this, "Відкрийте експеримент.", frequanciesMenuItem.Text);
+                return;
+            }
+            IDataHolderForm form = new FrequancyForm();
+            form.PrepareForm(holder);
+            ShowOwned((Form)form);
+        }
+
         private void decrementsMenuItem_Click(object sender, EventArgs e)
         {
             if (!Project.Experiments.Any() || !Project.Result.Frequancies.Any())
@@ -348,6 +363,7 @@ namespace PribeRex.Spektr.GUI.MainForms
             this.fissionMenuItem = new ToolStripMenuItem();
             this.notesMenuItem = new ToolStripMenuItem();
             this.analysisMenuItem = new ToolStripMenuItem();
+            this.frequanciesMenuItem = new ToolStripMenuItem();
             this.decrementsMenuItem = new ToolStripMenuItem();
             this.helpMenuItem = new ToolStripMenuItem();
             this.aboutMenuItem = new ToolStripMenuItem();
@@ -406,8 +422,11 @@ namespace PribeRex.Spektr.GUI.MainForms
             // analysisMenuItem
             // 
             this.analysisMenuItem.DropDownItems.AddRange(new ToolStripItem[] {
+            this.frequanciesMenuItem,
             this.decrementsMenuItem});
             this.analysisMenuItem.Text = "Аналіз";
+            this.frequanciesMenuItem.Text = "Власні частоти";
+            this.frequanciesMenuItem.Click += new EventHandler(this.frequanciesMenuItem_Click);
             this.decrementsMenuItem.Text = "Декременти";
             this.decrementsMenuItem.Click += new EventHandler(this.decrementsMenuItem_Click);
             // 
