@@ -16,7 +16,7 @@ namespace Steema.TeeChart
 {
     public class TChart : Control
     {
-        private const int Margin = 10;
+        private const int Gap = 10;
         private const int LabelWidth = 55;
         private const int LabelHeight = 18;
         private const int TitleSize = 18;
@@ -63,10 +63,10 @@ namespace Steema.TeeChart
         /// </summary>
         internal Rectangle GetChartRect()
         {
-            var top = Margin + (Header.Visible && Header.Text.Length > 0 ? TitleSize : 0);
-            var left = Margin + LabelWidth + (Axes.Left.Title.Caption.Length > 0 ? TitleSize : 0);
-            var bottom = Height - Margin - LabelHeight - (Axes.Bottom.Title.Caption.Length > 0 ? TitleSize : 0);
-            var right = Width - 2 * Margin;
+            var top = Gap + (Header.Visible && Header.Text.Length > 0 ? TitleSize : 0);
+            var left = Gap + LabelWidth + (Axes.Left.Title.Caption.Length > 0 ? TitleSize : 0);
+            var bottom = Height - Gap - LabelHeight - (Axes.Bottom.Title.Caption.Length > 0 ? TitleSize : 0);
+            var right = Width - 2 * Gap;
             return new Rectangle(left, top, Math.Max(1, right - left), Math.Max(1, bottom - top));
         }
 
