@@ -36,6 +36,11 @@ namespace PribeRex.Spektr.Tests
                 Assert.InRange(exp.Time.Last(), 1.97, 2.03);
                 var node = Ui.Find<TreeView>(main, "treeViewProject").Nodes[0];
                 Assert.Equal("Exp1", node.Nodes.Cast<TreeNode>().Single().Text);
+
+                var toolStrip = Ui.Field<ToolStrip>(main, "toolStrip");
+                Assert.Contains(Ui.Field<ToolStripButton>(area, "buttonExperiment"), toolStrip.Items.Cast<ToolStripItem>());
+                area.Close();
+                Assert.DoesNotContain(Ui.Field<ToolStripButton>(area, "buttonExperiment"), toolStrip.Items.Cast<ToolStripItem>());
             });
         }
 
