@@ -219,6 +219,12 @@ namespace Steema.TeeChart.Styles
             get { return false; }
         }
 
+        /// <summary>Transparency of the point markers' fill in percent.</summary>
+        protected virtual int PointerTransparency
+        {
+            get { return 0; }
+        }
+
         internal void Draw(Graphics g, TChart chart)
         {
             var points = new PointF[Count];
@@ -245,7 +251,7 @@ namespace Steema.TeeChart.Styles
 
         private void DrawPointers(Graphics g, PointF[] points)
         {
-            var transparency = this is Line ? ((Line)this).Pointer.Brush.Gradient.Transparency : 0;
+            var transparency = PointerTransparency;
             for (var i = 0; i < points.Length; i++)
             {
                 var color = _colors[i].IsEmpty ? Color : _colors[i];
@@ -289,6 +295,11 @@ namespace Steema.TeeChart.Styles
         protected override bool DrawsPointer
         {
             get { return Pointer.Visible; }
+        }
+
+        protected override int PointerTransparency
+        {
+            get { return Pointer.Brush.Gradient.Transparency; }
         }
     }
 

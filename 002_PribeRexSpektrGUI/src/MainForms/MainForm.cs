@@ -140,6 +140,7 @@ namespace PribeRex.Spektr.GUI.MainForms
         public string OpenFile(string fileName)
         {
             DataProject project;
+            DataHolder textHolder = null;
             if (Path.GetExtension(fileName) == ProjectExtension)
             {
                 var error = DataProjectKeeper.Load(fileName, out project);
@@ -163,7 +164,8 @@ namespace PribeRex.Spektr.GUI.MainForms
                 }
                 if (!opened)
                     return Dictionary.MainForm_Open_Please__use_import;
-                project.Holders.First().Name = fileName;
+                textHolder = project.Holders.First();
+                textHolder.Name = fileName;
             }
 
             foreach (var child in MdiChildren)
@@ -171,9 +173,9 @@ namespace PribeRex.Spektr.GUI.MainForms
                 child.Close();
             }
             Project = project;
-            if (project.Path == null)
+            if (textHolder != null)
             {
-                ShowHolder(project.Holders.First());
+                ShowHolder(textHolder);
             }
             return null;
         }
