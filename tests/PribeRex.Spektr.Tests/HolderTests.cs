@@ -141,8 +141,9 @@ namespace PribeRex.Spektr.Tests
             var noisy = Enumerable.Range(0, 40).Select(i => i + (i % 2 == 0 ? 1.0 : -1.0)).ToArray();
             var holder = Holder(new DataProject(), noisy, new double[40]);
             holder.DataList.First().Name = "A";
-            DataSpline.SplineData(holder, 2);
+            var added = DataSpline.SplineData(holder, 2);
             Assert.Equal(new[] { "A", "Column 2", "Сглаженная от A", "Сглаженная от Column 2" }, holder.DataList.Select(x => x.Name).OrderBy(x => x.Length));
+            Assert.Equal(holder.DataList.Skip(2), added);
             var smooth = holder.DataList.Single(x => x.Name == "Сглаженная от A").Values;
             Assert.All(Enumerable.Range(5, 30), i => Assert.InRange(smooth[i], i - 0.5, i + 0.5));
             Assert.Same(holder, holder.DataList.Last().Holder);

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
+using PribeRex.Spektr.DomainObjects.DataOperations;
 using PribeRex.Spektr.DomainObjects.Model;
 using PribeRex.Spektr.DomainObjects.Model.Results;
 using PribeRex.Spektr.DomainObjects.Results;
@@ -84,10 +85,10 @@ namespace PribeRex.Spektr.Tests
                 Assert.Equal(3, chart.Series.Count);
                 Assert.Equal(new[] { 0, 0, 5.0, 5, 10, 10 }, Enumerable.Range(0, tops.Count).Select(i => tops[i].X));
 
-                var settings = new TimeDependSettings(0, 80, 100, 5);
-                var items = new[] { new TimePhaseDifference(new double[81], settings, holder.DataList.First()) };
-                SpektrResultChartHelper.DrawTimePhaseDifferenceChart(chart, items);
+                var phases = TimeDependValuesFactory.GetPhase(holder.DataList, new TimeDependSettings(0, 80, 100, 5));
+                SpektrResultChartHelper.DrawTimePhaseDifferenceChart(chart, TimeDependValuesFactory.GeTimePhaseDifferences(phases, phases[0]));
                 var bounds = chart.Series.Last();
+                Assert.Equal(2, chart.Series.Count);
                 Assert.Equal(81, chart.Series[0].Count);
                 Assert.Equal(new[] { 2 * System.Math.PI, -2 * System.Math.PI }, new[] { bounds[0].Y, bounds[1].Y });
             });

@@ -32,7 +32,8 @@ namespace PribeRex.Spektr.Tests
 
             Assert.Empty(SpektrOperations.CalculateSpektrs(holder, 5, 5, 0, 50));
             Assert.Null(SpektrOperations.CalculateSpektrs(holder, 0, 399, 10, 10));
-            Assert.Null(SpektrOperations.CalculateSpektrs(holder, 0, 401, 0));
+            Assert.Null(SpektrOperations.CalculateSpektrs(holder, 0, 400, 0));
+            Assert.Null(SpektrOperations.CalculateSpektrs(holder, 400, 0, 0, 50));
         }
 
         [Fact]

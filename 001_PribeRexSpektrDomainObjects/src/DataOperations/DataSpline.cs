@@ -16,6 +16,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
                 holder.Add(myData.Values);
                 holder.DataList.Last().Name = "Сглаженная от " + myData.Name;
                 holder.DataList.Last().Settings.Style = myData.Settings.Style;
+                result.Add(holder.DataList.Last());
             }
             return result;
         }

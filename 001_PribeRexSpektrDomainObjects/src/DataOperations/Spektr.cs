@@ -21,8 +21,8 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
         public static List<SpektrResult> CalculateSpektrs(DataHolder holder, int firstIndex, int lastIndex, double step)
         {
             if (holder == null) return null;
-            if (firstIndex < 0 || firstIndex > holder.Time.Length) return null;
-            if (lastIndex < 0 || lastIndex > holder.Time.Length) return null;
+            if (firstIndex < 0 || firstIndex >= holder.Time.Length) return null;
+            if (lastIndex < 0 || lastIndex >= holder.Time.Length) return null;
             if (lastIndex == firstIndex) return new List<SpektrResult>();
             var timeStep = 1 / holder.Frequancy;
             if (timeStep <= 0) return null;
@@ -42,8 +42,8 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
         public static List<SpektrResult> CalculateSpektrs(DataHolder holder, int firstIndex, int lastIndex, double minHz, double maxHz, double step = 0)
         {
             if (holder == null) return null;
-            if (firstIndex < 0 || firstIndex > holder.Time.Length) return null;
-            if (lastIndex < 0 || lastIndex > holder.Time.Length) return null;
+            if (firstIndex < 0 || firstIndex >= holder.Time.Length) return null;
+            if (lastIndex < 0 || lastIndex >= holder.Time.Length) return null;
             if (lastIndex == firstIndex) return new List<SpektrResult>();
             var timeStep = 1 / holder.Frequancy;
             if (minHz.Equals(maxHz)) return null;
@@ -62,8 +62,8 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
         private static SpektrResult CalculateSpektr(MyData myData, SpektrSettings settings)
         {
             if (myData == null || myData.Holder == null) throw new ArgumentException();
-            if (settings.FirstIndex < 0 || settings.FirstIndex > myData.Holder.Time.Length) throw new ArgumentException();
-            if (settings.LastIndex < 0 || settings.LastIndex > myData.Holder.Time.Length) throw new ArgumentException();
+            if (settings.FirstIndex < 0 || settings.FirstIndex >= myData.Holder.Time.Length) throw new ArgumentException();
+            if (settings.LastIndex < 0 || settings.LastIndex >= myData.Holder.Time.Length) throw new ArgumentException();
             if (settings.LastIndex == settings.FirstIndex) return new SpektrResult(new double[0], new double[0], settings, myData);
             var timeStep = 1 / myData.Holder.Frequancy;
             if (settings.MinHz.Equals(settings.MaxHz)) return new SpektrResult(new double[0], new double[0], settings, myData);
@@ -169,7 +169,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
             {
                 dataArray[i] = data[i];
             }
-            var spektrLength = settings.LastIndex;
+            var spektrLength = settings.GetLength();
             var result = new double[spektrLength];
             var delta = 2 * Math.PI * timeStep;
             var hz = settings.Frequancy;
