@@ -245,7 +245,11 @@ namespace Steema.TeeChart.Styles
             }
             if (Marks.Visible)
             {
-                DrawMarks(g, points);
+                // Marks stand above their points, so they are drawn past the plot's clip.
+                var plot = g.ClipBounds;
+                g.ResetClip();
+                DrawMarks(g, points, plot);
+                g.SetClip(plot);
             }
         }
 
@@ -265,13 +269,13 @@ namespace Steema.TeeChart.Styles
             }
         }
 
-        private void DrawMarks(Graphics g, PointF[] points)
+        private void DrawMarks(Graphics g, PointF[] points, RectangleF plot)
         {
             using (var brush = new SolidBrush(Marks.Font.Brush.Color))
             {
                 for (var i = 0; i < points.Length; i++)
                 {
-                    if (!Marks.Items[i].Visible) continue;
+                    if (!Marks.Items[i].Visible || !plot.Contains(points[i])) continue;
                     var text = (Marks.Style == MarksStyles.XValue ? XValues[i] : YValues[i]).ToString("0.###");
                     var size = g.MeasureString(text, TChart.ChartFont);
                     var box = new RectangleF(points[i].X - size.Width / 2, points[i].Y - size.Height - PointerSize - 2, size.Width, size.Height);

@@ -8,6 +8,7 @@ using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using Steema.TeeChart.Styles;
 using Steema.TeeChart.Tools;
@@ -63,7 +64,8 @@ namespace Steema.TeeChart
         /// </summary>
         internal Rectangle GetChartRect()
         {
-            var top = Gap + (Header.Visible && Header.Text.Length > 0 ? TitleSize : 0);
+            // The header, or marks that stand above the highest points, get a row above the plot.
+            var top = Gap + (Header.Visible && Header.Text.Length > 0 || Series.Any(s => s.Visible && s.Marks.Visible) ? TitleSize : 0);
             var left = Gap + LabelWidth + (Axes.Left.Title.Caption.Length > 0 ? TitleSize : 0);
             var bottom = Height - Gap - LabelHeight - (Axes.Bottom.Title.Caption.Length > 0 ? TitleSize : 0);
             var right = Width - 2 * Gap;

@@ -21,7 +21,7 @@ namespace PribeRex.Spektr.Tests
         }
 
         [Fact]
-        public void SelfFrequenciesArePickedOnTheSpectraAndApplyReplacesOnlyThisExperimentsOnes()
+        public void SelfFrequenciesArePickedOnTheSpectraAndApplyReplacesOnlyThisExperimentsChangedOnes()
         {
             Ui.Run(() =>
             {
@@ -34,6 +34,9 @@ namespace PribeRex.Spektr.Tests
                 var kept = Frequancy(7, other.DataList.First());
                 project.Result.Frequancies.Add(kept);
                 project.Result.Frequancies.Add(Frequancy(9, exp.DataList.First()));
+                var decremented = Frequancy(5, exp.DataList.First());
+                decremented.SetDecrement(new DecrementResult(0.04, exp, decremented, null, null));
+                project.Result.Frequancies.Add(decremented);
 
                 IDataHolderForm form = new FrequancyForm();
                 form.PrepareForm(exp);
@@ -44,7 +47,7 @@ namespace PribeRex.Spektr.Tests
                 var spektr = chart.Series[0];
                 Assert.True(spektr.Marks.Visible);
                 Assert.Contains(Enumerable.Range(0, spektr.Count), i => spektr.Marks.Items[i].Visible && System.Math.Abs(spektr[i].X - 5) < 0.1);
-                Assert.Single(chart.Lines);
+                Assert.Equal(2, chart.Lines.Count());
 
                 var y = chart.Chart.ChartRect.Top + 30;
                 Ui.Find<ComboBox>(window, "cmbData").SelectedIndex = 1;
@@ -52,14 +55,37 @@ namespace PribeRex.Spektr.Tests
                 Ui.Mouse(chart, "OnMouseUp", MouseButtons.Left, chart.Axes.Bottom.CalcPosValue(13), y);
                 Ui.Drag(chart, MouseButtons.Left, chart.Axes.Bottom.CalcPosValue(13), y, chart.Axes.Bottom.CalcPosValue(12), y);
                 Ui.Drag(chart, MouseButtons.Left, chart.Axes.Bottom.CalcPosValue(9), y, chart.Axes.Bottom.CalcPosValue(9), chart.Chart.ChartRect.Bottom + 20);
-                Assert.Equal(1, Ui.Find<CheckedListBox>(window, "listFrequancies").Items.Count);
+                Assert.Equal(2, Ui.Find<CheckedListBox>(window, "listFrequancies").Items.Count);
                 Ui.Find<Button>(window, "buttonApply").PerformClick();
 
-                var picked = project.Result.Frequancies.Single(x => x != kept);
+                var picked = project.Result.Frequancies.Single(x => x != kept && x != decremented);
                 Assert.InRange(picked.Value, 11.8, 12.2);
                 Assert.Same(exp.DataList.Last(), picked.Family.Data);
-                Assert.Equal(2, project.Result.Frequancies.Count);
+                Assert.Equal(3, project.Result.Frequancies.Count);
+                Assert.Contains(decremented, project.Result.Frequancies);
                 window.Close();
+            });
+        }
+
+        [Fact]
+        public void UncheckedChannelStaysHiddenOnTheDecayChartWhenAnotherFrequencyIsChosen()
+        {
+            Ui.Run(() =>
+            {
+                var project = Ui.Main().Project;
+                var exp = Signals.Holder(project, 100, 400, 5, 12).GetSubHolder(0, 399);
+                project.AddDataHolder(exp);
+                project.Result.Frequancies.Add(Frequancy(5, exp.DataList.First()));
+                project.Result.Frequancies.Add(Frequancy(12, exp.DataList.Last()));
+
+                var form = new ProjectDecrementForm();
+                ((IProjectForm)form).PrepareForm(project);
+                form.Show();
+                Ui.Find<ListView>(form, "listView1").Items[1].Checked = false;
+                Ui.Find<ComboBox>(form, "cmbFreq").SelectedIndex = 1;
+                var chart = Ui.Find<MyTChart>(form, "decrementChart");
+                Assert.False(chart.Series.Cast<Steema.TeeChart.Styles.Series>().Single(s => s.Tag == exp.DataList.Last()).Visible);
+                form.Close();
             });
         }
 

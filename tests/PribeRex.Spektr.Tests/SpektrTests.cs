@@ -66,6 +66,7 @@ namespace PribeRex.Spektr.Tests
             Assert.Equal(new[] { 0, 0, 50, 100 }, family.Select(x => x.Settings.FirstIndex));
             Assert.Equal(new[] { 199, 100, 150, 199 }, family.Select(x => x.Settings.LastIndex));
             Assert.Equal(2, new SpektrFamily(data, new SpektrFamilySettings(0, 20, 50, 1)).GetSpektrzFamily().Count);
+            Assert.All(new SpektrFamily(data, new SpektrFamilySettings(0, 20, 0, 1)).GetSpektrzFamily(), x => Assert.Equal(199, x.Settings.LastIndex));
             Assert.Throws<ArgumentException>(() => new SpektrFamilySettings(0, 20, 120, 1));
         }
 

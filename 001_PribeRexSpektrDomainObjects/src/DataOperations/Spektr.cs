@@ -84,7 +84,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
             blanks.Add(new SpektrFamilyBlank(mydata, new SpektrSettings(0, mydata.Holder.Time.Length - 1, minHz, maxHz)));
             if (count == 1)
             {
-                blanks.Add(new SpektrFamilyBlank(mydata, new SpektrSettings(0, length, minHz, maxHz)));
+                blanks.Add(new SpektrFamilyBlank(mydata, new SpektrSettings(0, Math.Min(length, mydata.Holder.Time.Length - 1), minHz, maxHz)));
             }
             else
             {

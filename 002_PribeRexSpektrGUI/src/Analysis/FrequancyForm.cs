@@ -123,10 +123,12 @@ namespace PribeRex.Spektr.GUI.Analysis
         private void buttonApply_Click(object sender, EventArgs e)
         {
             var project = _model.Holder.Project;
+            var held = project.Result.Frequancies.ToList();
             project.CleanResults(_model.Holder);
             foreach (var frequancy in _model.Frequancies.Where(x => x.Accepted))
             {
-                project.Result.Frequancies.Add(new ResultFrequancy(frequancy.Value, frequancy.Data, frequancy.Family));
+                var kept = held.FirstOrDefault(x => x.Family.Data == frequancy.Data && x.Value.Equals(frequancy.Value));
+                project.Result.Frequancies.Add(kept ?? new ResultFrequancy(frequancy.Value, frequancy.Data, frequancy.Family));
             }
         }
 
@@ -222,6 +224,11 @@ namespace PribeRex.Spektr.GUI.Analysis
             this.labelOffset.Location = new Point(270, 9);
             this.labelOffset.Text = "Зсув, %:";
             this.numOffset.Location = new Point(330, 5);
+            this.numOffset.Maximum = new decimal(new int[] {
+            99,
+            0,
+            0,
+            0});
             this.numOffset.Name = "numOffset";
             this.numOffset.Size = new Size(60, 20);
             this.numOffset.Value = new decimal(new int[] {

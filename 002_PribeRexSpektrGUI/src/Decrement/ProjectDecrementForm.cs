@@ -405,7 +405,7 @@ namespace PribeRex.Spektr.GUI.Decrement
 
         private void RedrawDecrements(MyTChart chart, DecrementFamily family, IEnumerable<MyData> visibleColumns)
         {
-            SpektrResultChartHelper.DrawTimeSpektrChart(chart, family.GetFamily());
+            SpektrResultChartHelper.DrawTimeSpektrChart(chart, family.GetFamily(), false);
             foreach (var column in visibleColumns)
             {
                 SetSeriesVisible(chart,true,column);
