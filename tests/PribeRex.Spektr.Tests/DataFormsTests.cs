@@ -19,7 +19,10 @@ namespace PribeRex.Spektr.Tests
             {
                 var main = Ui.Main();
                 var holder = Signals.Holder(main.Project, 100, 400, 5, 12);
+                Signals.Holder(main.Project, 100, 400, 5);
                 main.UpdateProjectTree();
+                var tree = Ui.Find<TreeView>(main, "treeViewProject");
+                tree.SelectedNode = tree.Nodes[0];
                 var area = main.ShowHolder(holder);
                 var chart = Ui.Find<MyTChart>(area, "chart");
                 Assert.Equal(new[] { 400, 400 }, chart.Series.Select(x => x.Count));
@@ -34,8 +37,8 @@ namespace PribeRex.Spektr.Tests
                 Assert.Same(holder, exp.Parent);
                 Assert.InRange(exp.Time.First(), 0.97, 1.03);
                 Assert.InRange(exp.Time.Last(), 1.97, 2.03);
-                var node = Ui.Find<TreeView>(main, "treeViewProject").Nodes[0];
-                Assert.Equal("Exp1", node.Nodes.Cast<TreeNode>().Single().Text);
+                Assert.Equal("Exp1", tree.Nodes[0].Nodes.Cast<TreeNode>().Single().Text);
+                Assert.Same(area, main.ActiveMdiChild);
 
                 var toolStrip = Ui.Field<ToolStrip>(main, "toolStrip");
                 Assert.Contains(Ui.Field<ToolStripButton>(area, "buttonExperiment"), toolStrip.Items.Cast<ToolStripItem>());
@@ -51,25 +54,24 @@ namespace PribeRex.Spektr.Tests
             {
                 var main = Ui.Main();
                 var holder = Signals.Holder(main.Project, 100, 400, 5, 12);
+                var exp = holder.GetSubHolder(0, 99);
+                main.Project.AddDataHolder(exp);
+                var expChart = Ui.Find<MyTChart>(main.ShowHolder(exp), "chart");
                 var chart = Ui.Find<MyTChart>(main.ShowHolder(holder), "chart");
-                var view = DataViewForm.Instance;
-
-                view.PrepareForm(holder);
-                view.Show();
-                Ui.Find<NumericUpDown>(view, "numericUpDown1").Value = 2;
-                Ui.Find<Button>(view, "button1").PerformClick();
-                Ui.Find<Button>(view, "buttonCancel").PerformClick();
-                Assert.Equal(400, holder.Time.Length);
-
-                view = DataViewForm.Instance;
-                view.PrepareForm(holder);
-                view.Show();
-                Ui.Find<NumericUpDown>(view, "numericUpDown1").Value = 2;
-                Ui.Find<Button>(view, "button1").PerformClick();
-                Ui.Find<Button>(view, "buttonApply").PerformClick();
-                Assert.Equal(200, holder.Time.Length);
+                var menu = Ui.Field<ToolStripMenuItem>(main, "dataTableMenuItem");
+                foreach (var button in new[] { "buttonCancel", "buttonApply" })
+                {
+                    Ui.CloseModal(() => menu.PerformClick(), view =>
+                    {
+                        Ui.Find<NumericUpDown>(view, "numericUpDown1").Value = 2;
+                        Ui.Find<Button>(view, "button1").PerformClick();
+                        Ui.Find<Button>(view, button).PerformClick();
+                    });
+                    Assert.Equal(button == "buttonCancel" ? 400 : 200, holder.Time.Length);
+                }
                 Assert.Equal(new[] { "ch5", "ch12" }, holder.DataList.Select(x => x.Name));
                 Assert.Equal(new[] { 200, 200 }, chart.Series.Select(x => x.Count));
+                Assert.Equal(new[] { 100, 100 }, expChart.Series.Select(x => x.Count));
             });
         }
 

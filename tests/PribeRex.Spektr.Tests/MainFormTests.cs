@@ -92,8 +92,14 @@ namespace PribeRex.Spektr.Tests
                 main.Project.Result.Frequancies.Add(frequancy);
                 Assert.Null(main.SaveProject(path));
 
-                main.Project = new DataProject();
+                Signals.Holder(main.Project, 100, 400, 12);
+                main.UpdateProjectTree();
+                var tree = Ui.Find<TreeView>(main, "treeViewProject");
+                tree.SelectedNode = tree.Nodes[0];
+                Ui.Field<ToolStripMenuItem>(main, "notesMenuItem").PerformClick();
                 Assert.Null(main.OpenFile(path));
+                Assert.Empty(main.MdiChildren);
+                Assert.False(HolderNotes.Instance.Visible);
 
                 var file = main.Project.Holders.Single(x => x.Parent == null);
                 var opened = file.Children.Single();
@@ -103,7 +109,7 @@ namespace PribeRex.Spektr.Tests
                 var result = main.Project.Result.Frequancies.Single();
                 Assert.Same(opened.DataList.Single(), result.Family.Data);
                 Assert.Equal("5.0000Гц; Декр.:0.0400; Форма:-", result.ToString());
-                var node = Ui.Find<TreeView>(main, "treeViewProject").Nodes.Cast<TreeNode>().Single();
+                var node = tree.Nodes.Cast<TreeNode>().Single();
                 Assert.Equal("Udar", node.Nodes.Cast<TreeNode>().Single().Text);
             });
         }

@@ -96,9 +96,10 @@ namespace PribeRex.Spektr.Tests
         }
 
         /// <summary>
-        /// Runs an action that shows a modal dialog, closes the dialog once it shows and returns it.
+        /// Runs an action that shows a modal dialog, closes the dialog once it shows (or lets act use
+        /// and close it) and returns it.
         /// </summary>
-        public static Form CloseModal(Action show)
+        public static Form CloseModal(Action show, Action<Form> act = null)
         {
             Form dialog = null;
             using (var timer = new System.Windows.Forms.Timer { Interval = 100 })
@@ -108,7 +109,8 @@ namespace PribeRex.Spektr.Tests
                     dialog = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                     if (dialog == null) return;
                     timer.Stop();
-                    dialog.Close();
+                    if (act != null) act(dialog);
+                    else dialog.Close();
                 };
                 timer.Start();
                 show();

@@ -100,6 +100,7 @@ namespace PribeRex.Spektr.GUI.MainForms
         public void UpdateProjectTree()
         {
             treeViewProject.BeginUpdate();
+            treeViewProject.AfterSelect -= treeViewProject_AfterSelect;
             treeViewProject.Nodes.Clear();
             foreach (var holder in Project.Holders.Where(x => x.Parent == null))
             {
@@ -111,6 +112,7 @@ namespace PribeRex.Spektr.GUI.MainForms
                 treeViewProject.Nodes.Add(node);
             }
             treeViewProject.ExpandAll();
+            treeViewProject.AfterSelect += treeViewProject_AfterSelect;
             treeViewProject.EndUpdate();
         }
 
@@ -168,7 +170,7 @@ namespace PribeRex.Spektr.GUI.MainForms
                 textHolder.Name = fileName;
             }
 
-            foreach (var child in MdiChildren)
+            foreach (var child in MdiChildren.Concat(OwnedForms))
             {
                 child.Close();
             }
@@ -257,7 +259,7 @@ namespace PribeRex.Spektr.GUI.MainForms
             var holder = ActiveHolder;
             if (holder == null) return;
             DataViewForm.Instance.PrepareForm(holder);
-            ShowOwned(DataViewForm.Instance);
+            DataViewForm.Instance.ShowDialog(this);
         }
 
         private void fissionMenuItem_Click(object sender, EventArgs e)
