@@ -225,13 +225,19 @@ namespace Steema.TeeChart.Styles
             get { return 0; }
         }
 
-        internal void Draw(Graphics g, TChart chart)
+        private PointF[] ScreenPoints(TChart chart)
         {
             var points = new PointF[Count];
             for (var i = 0; i < Count; i++)
             {
                 points[i] = new PointF(chart.Axes.Bottom.CalcPosValue(XValues[i]), chart.Axes.Left.CalcPosValue(YValues[i]));
             }
+            return points;
+        }
+
+        internal void Draw(Graphics g, TChart chart)
+        {
+            var points = ScreenPoints(chart);
             if (DrawsLine && points.Length > 1)
             {
                 using (var pen = new Pen(LinePen.Color, LinePen.Width) { DashStyle = LinePen.Style })
@@ -242,14 +248,6 @@ namespace Steema.TeeChart.Styles
             if (DrawsPointer)
             {
                 DrawPointers(g, points);
-            }
-            if (Marks.Visible)
-            {
-                // Marks stand above their points, so they are drawn past the plot's clip.
-                var plot = g.ClipBounds;
-                g.ResetClip();
-                DrawMarks(g, points, plot);
-                g.SetClip(plot);
             }
         }
 
@@ -269,8 +267,11 @@ namespace Steema.TeeChart.Styles
             }
         }
 
-        private void DrawMarks(Graphics g, PointF[] points, RectangleF plot)
+        /// <summary>The visible marks of the points inside the plot, each in a box above its point.</summary>
+        internal void DrawMarks(Graphics g, TChart chart, RectangleF plot)
         {
+            if (!Marks.Visible) return;
+            var points = ScreenPoints(chart);
             using (var brush = new SolidBrush(Marks.Font.Brush.Color))
             {
                 for (var i = 0; i < points.Length; i++)

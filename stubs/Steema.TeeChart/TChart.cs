@@ -98,6 +98,11 @@ namespace Steema.TeeChart
                 if (series.Visible) series.Draw(g, this);
             }
             g.Restore(state);
+            // Marks stand above their points, so they are drawn past the plot's clip.
+            foreach (var series in Series)
+            {
+                if (series.Visible) series.DrawMarks(g, this, plot);
+            }
             foreach (var tool in Tools)
             {
                 tool.Draw(g, plot);
