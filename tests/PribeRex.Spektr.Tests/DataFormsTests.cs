@@ -54,6 +54,7 @@ namespace PribeRex.Spektr.Tests
             {
                 var main = Ui.Main();
                 var holder = Signals.Holder(main.Project, 100, 400, 5, 12);
+                holder.AddSum(holder.DataList.First().Values, holder.DataList.Take(1));
                 var exp = holder.GetSubHolder(0, 99);
                 main.Project.AddDataHolder(exp);
                 var expChart = Ui.Find<MyTChart>(main.ShowHolder(exp), "chart");
@@ -69,9 +70,10 @@ namespace PribeRex.Spektr.Tests
                     });
                     Assert.Equal(button == "buttonCancel" ? 400 : 200, holder.Time.Length);
                 }
-                Assert.Equal(new[] { "ch5", "ch12" }, holder.DataList.Select(x => x.Name));
-                Assert.Equal(new[] { 200, 200 }, chart.Series.Select(x => x.Count));
-                Assert.Equal(new[] { 100, 100 }, expChart.Series.Select(x => x.Count));
+                Assert.Equal(new[] { "ch5", "ch12", "Sum: ch5" }, holder.DataList.Select(x => x.Name));
+                Assert.Equal(new[] { false, false, true }, holder.DataList.Select(x => x.IsComputed));
+                Assert.Equal(new[] { 200, 200, 200 }, chart.Series.Select(x => x.Count));
+                Assert.Equal(new[] { 100, 100, 100 }, expChart.Series.Select(x => x.Count));
             });
         }
 

@@ -1,6 +1,9 @@
+using System;
 using System.Data;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using PribeRex.Spektr.DomainObjects.LoadFile;
 using PribeRex.Spektr.DomainObjects.Model;
 using PribeRex.Spektr.DomainObjects.Utils.Keepers;
@@ -10,6 +13,18 @@ namespace PribeRex.Spektr.Tests
 {
     public class LoadFileTests
     {
+        [Serializable]
+        private class NotAProject
+        {
+            public static bool Loaded;
+
+            [OnDeserialized]
+            private void OnLoaded(StreamingContext context)
+            {
+                Loaded = true;
+            }
+        }
+
         private static DataTable Table(params string[] lines)
         {
             return DataFormatter.GetSeparatedData(lines, 0, "\t");
@@ -58,6 +73,11 @@ namespace PribeRex.Spektr.Tests
             Assert.True(table.TryGetHolder("Column 1", out holder));
             Assert.False(table.ValidateTableAndFillData(holder));
             Assert.Equal(" ", table.Rows[1].GetColumnError(1));
+
+            Assert.False(Table("0,0\t1", "0,1\t2", "0,2\t3").TryGetHolder("Column 1", out holder));
+            table = Table("0\t1,5", "0.1\t2");
+            Assert.True(table.TryGetHolder("Column 1", out holder));
+            Assert.False(table.ValidateTableAndFillData(holder));
         }
 
         [Fact]
@@ -98,6 +118,12 @@ namespace PribeRex.Spektr.Tests
             File.WriteAllText(path, "text");
             Assert.Equal(DataProjectKeeper.LoadError.Other, DataProjectKeeper.Load(path, out loaded));
             Assert.Null(loaded);
+            using (var stream = File.Create(path))
+            {
+                new BinaryFormatter().Serialize(stream, new NotAProject());
+            }
+            Assert.Equal(DataProjectKeeper.LoadError.Other, DataProjectKeeper.Load(path, out loaded));
+            Assert.False(NotAProject.Loaded);
             Assert.False(DataProjectKeeper.Save(project, Path.Combine(path, "x")));
         }
     }

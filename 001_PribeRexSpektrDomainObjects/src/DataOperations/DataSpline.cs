@@ -10,7 +10,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
         {
             var result = new List<MyData>();
             if (holder == null) return null;
-            var list = holder.DataList.AsParallel().Select(myData => SplineData(myData, count)).ToList();
+            var list = holder.DataList.AsParallel().AsOrdered().Select(myData => SplineData(myData, count)).ToList();
             foreach (var myData in list)
             {
                 holder.Add(myData.Values);

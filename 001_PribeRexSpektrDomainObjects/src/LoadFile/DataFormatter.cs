@@ -13,7 +13,7 @@ namespace PribeRex.Spektr.DomainObjects.LoadFile
 			         let array = item.Split(separators, StringSplitOptions.RemoveEmptyEntries)
 			         select array;
 			var l1 = qq.ToList();
-			var columnsCount = l1.Max(x => x.Length);
+			var columnsCount = l1.Select(x => x.Length).DefaultIfEmpty().Max();
 			var result = new DataTable();
 			for (int i = 0; i < columnsCount; i++)
 			{

@@ -20,7 +20,7 @@ namespace PribeRex.Spektr.DomainObjects.LoadFile
 					for (int j = 0; j < doubles.Length; j++)
 					{
 						var value = table.Rows[j][i].ToString();
-						if (double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out doubles[j]) == false)
+						if (double.TryParse(value, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out doubles[j]) == false)
 						{
 							table.Rows[j].SetColumnError(i, " ");
 							result = false;
@@ -43,7 +43,7 @@ namespace PribeRex.Spektr.DomainObjects.LoadFile
 				for (int j = 0; j < data.Length; j++)
 				{
 					var value = column.Table.Rows[j][index].ToString();
-					if (double.TryParse(value, NumberStyles.Any, CultureInfo.InvariantCulture, out data[j]) == false)
+					if (double.TryParse(value, NumberStyles.Any & ~NumberStyles.AllowThousands, CultureInfo.InvariantCulture, out data[j]) == false)
 					{
 						column.Table.Rows[j].SetColumnError(index, " ");
 						result = false;

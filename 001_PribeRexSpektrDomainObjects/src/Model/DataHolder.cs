@@ -170,7 +170,7 @@ namespace PribeRex.Spektr.DomainObjects.Model
 
         public void Crope(int left, int right)
         {
-            if (left < 0 || right < left || right > Time.Length)
+            if (left < 0 || right < left || right >= Time.Length)
             {
                 throw new ArgumentOutOfRangeException();
             }
@@ -195,7 +195,7 @@ namespace PribeRex.Spektr.DomainObjects.Model
             MyData newData;
             foreach (MyData data in source.DataList)
             {
-                newData = new MyData(data.Values, this) { Settings = data.Settings.Clone(), Name = data.Name};
+                newData = new MyData(data.Values, this, data.IsComputed) { Settings = data.Settings.Clone(), Name = data.Name};
                 Add(newData);
             }
 

@@ -85,7 +85,7 @@ namespace PribeRex.Spektr.DomainObjects.Model
         {
             double[] values = DataOperations.General.Decimate(_originalData, dec);
 
-            MyData myData = new MyData(values, holder) { Settings = Settings.Clone(), Name = Name };
+            MyData myData = new MyData(values, holder, IsComputed) { Settings = Settings.Clone(), Name = Name };
 
             return myData;
 

@@ -159,10 +159,9 @@ namespace PribeRex.Spektr.GUI.MainForms
                 {
                     opened = DataProjectKeeper.TryOpenText(fileName, out project);
                 }
-                catch (Exception)
+                catch (Exception e)
                 {
-                    opened = false;
-                    project = null;
+                    return e.Message;
                 }
                 if (!opened)
                     return Dictionary.MainForm_Open_Please__use_import;

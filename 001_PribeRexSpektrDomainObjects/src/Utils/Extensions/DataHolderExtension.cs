@@ -20,7 +20,7 @@ namespace PribeRex.Spektr.DomainObjects.Utils.Extensions
 
         public static DataHolder GetSubHolder(this DataHolder holder, int left, int right)
         {
-            if (left < 0 || right < left || right > holder.Time.Length)
+            if (left < 0 || right < left || right >= holder.Time.Length)
             {
                 throw new ArgumentOutOfRangeException();
             }

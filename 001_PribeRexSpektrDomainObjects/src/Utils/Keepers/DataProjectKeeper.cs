@@ -6,6 +6,9 @@ using System.Runtime.Serialization;
 using PribeRex.Spektr.DomainObjects.Model;
 using System.Security;
 using System.Runtime.Serialization.Formatters.Binary;
+using System.Collections.Generic;
+using System.Drawing;
+using System.Linq;
 
 namespace PribeRex.Spektr.DomainObjects.Utils.Keepers
 {
@@ -40,7 +43,7 @@ namespace PribeRex.Spektr.DomainObjects.Utils.Keepers
             try
             {
                 stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
-                IFormatter formatter = new BinaryFormatter();
+                IFormatter formatter = new BinaryFormatter { Binder = new ProjectBinder() };
                 holder = (DataProject)formatter.Deserialize(stream);
             }
             catch (VerificationException)
@@ -69,7 +72,7 @@ namespace PribeRex.Spektr.DomainObjects.Utils.Keepers
             string fileContent = strategy.LoadFile(fileName);
             if (fileContent == null)
             {
-                fileContent = strategy.LastException.ToString();
+                throw strategy.LastException ?? new FileNotFoundException(null, fileName);
             }
 
 
@@ -87,6 +90,31 @@ namespace PribeRex.Spektr.DomainObjects.Utils.Keepers
                 project.AddDataHolder(holder);
             }
             return result;
+        }
+
+        /// <summary>
+        /// Lets a project file name only the model's own types and the values, arrays and lists they hold.
+        /// </summary>
+        private sealed class ProjectBinder : SerializationBinder
+        {
+            private static readonly Type[] Generics = { typeof(List<>), typeof(KeyValuePair<,>), typeof(Nullable<>) };
+            private static readonly Type[] Values = { typeof(string), typeof(Color) };
+
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                var type = Type.GetType(typeName + ", " + assemblyName);
+                if (type == null || !IsAllowed(type))
+                    throw new SerializationException(typeName);
+                return type;
+            }
+
+            private static bool IsAllowed(Type type)
+            {
+                if (type.IsArray) return IsAllowed(type.GetElementType());
+                if (type.IsGenericType)
+                    return Generics.Contains(type.GetGenericTypeDefinition()) && type.GetGenericArguments().All(IsAllowed);
+                return type.Assembly == typeof(DataProject).Assembly || type.IsPrimitive || Values.Contains(type);
+            }
         }
 
         public enum LoadError
