@@ -75,6 +75,11 @@ namespace PribeRex.Spektr.Tests
                 var project = Ui.Main().Project;
                 var exp = Signals.Holder(project, 100, 400, 5, 12).GetSubHolder(0, 399);
                 project.AddDataHolder(exp);
+                using (var empty = new ProjectDecrementForm())
+                {
+                    ((IProjectForm)empty).PrepareForm(project);
+                    Assert.Equal(-1, Ui.Find<ComboBox>(empty, "cmbFreq").SelectedIndex);
+                }
                 project.Result.Frequancies.Add(Frequancy(5, exp.DataList.First()));
                 project.Result.Frequancies.Add(Frequancy(12, exp.DataList.Last()));
 

@@ -97,6 +97,12 @@ namespace PribeRex.Spektr.Tests
 
                 Assert.Equal(new[] { "Udar", "first hit" }, new[] { exp.Name, exp.Note });
                 Assert.Equal("Udar", Ui.Find<TreeView>(main, "treeViewProject").Nodes[0].Nodes[0].Text);
+
+                exp.Name = "Udar 2";
+                form.PrepareForm(main.Project);
+                HolderNotes.Instance.Show();
+                Ui.Find<Button>(HolderNotes.Instance, "button1").PerformClick();
+                Assert.Equal("Udar 2", exp.Name);
             });
         }
 

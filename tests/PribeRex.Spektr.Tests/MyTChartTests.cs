@@ -87,6 +87,27 @@ namespace PribeRex.Spektr.Tests
         }
 
         [Fact]
+        public void APressOnAnEmptyPlotAddsAPointOrStartsTheArea()
+        {
+            Ui.Run(() =>
+            {
+                var chart = Chart();
+                chart.SetPointsSelection();
+                chart.Points.AddNew = true;
+                Ui.Mouse(chart, "OnMouseDown", MouseButtons.Left, X(chart, 2), chart.Axes.Left.CalcPosValue(3));
+                Assert.Equal(new[] { 2.0, 3.0 }, chart.Points.Select(p => new[] { p.ArgumentX, p.ArgumentY }).Single().Select(v => System.Math.Round(v, 1)));
+
+                chart.Area.AddNew = true;
+                chart.SetAreaSelection();
+                var y = chart.Chart.ChartRect.Top + 30;
+                Ui.Drag(chart, MouseButtons.Left, X(chart, 3), y, X(chart, 6), y);
+                double first, last;
+                Assert.True(chart.GetSelectedArea(out first, out last));
+                Assert.Equal(new[] { 3.0, 6.0 }, new[] { first, last }.Select(v => System.Math.Round(v, 1)));
+            });
+        }
+
+        [Fact]
         public void PointsMoveLockAndAreDeletedBelowTheChart()
         {
             Ui.Run(() =>

@@ -91,6 +91,12 @@ namespace PribeRex.Spektr.Tests
                 Assert.Equal(2, chart.Series.Count);
                 Assert.Equal(81, chart.Series[0].Count);
                 Assert.Equal(new[] { 2 * System.Math.PI, -2 * System.Math.PI }, new[] { bounds[0].Y, bounds[1].Y });
+
+                var late = new TimeDependSettings(150, 199, 10, 5);
+                SpektrResultChartHelper.DrawTimePhaseDifferenceChart(chart, new[] { new TimePhaseDifference(new double[50], late, holder.DataList.First()) });
+                SpektrResultChartHelper.DrawTimeSpektrChart(chart, new[] { new TimeDependValues(new double[50], late, holder.DataList.First()) });
+                Assert.Equal(50, chart.Series[0].Count);
+                Assert.Equal(holder.Time[150], chart.Series[0][0].X);
             });
         }
 
@@ -100,7 +106,7 @@ namespace PribeRex.Spektr.Tests
             var provider = new ExportProvider<double>();
             var columns = new[] { provider.CreateColumn("№", (x, i) => (i + 1).ToString()), provider.CreateColumn("Гц", (x, i) => x.ToString()) };
             var table = provider.CreateTable(new[] { 5.0, 12.0 }, columns, "t");
-            Assert.StartsWith("<table class='t'><tbody><tr><th class=''>№", table);
+            Assert.StartsWith("<table class='t'><tbody><tr><th class=''><strong>№", table);
             Assert.Contains("<tr><td>2</td><td>12</td></tr></tbody></table>", table);
             Assert.Equal(string.Empty, provider.CreateTable(new[] { 1.0 }, new Column<double>[0]));
         }

@@ -159,7 +159,8 @@ namespace PribeRex.Spektr.GUI.Decrement
             {
                 cmb.Items.Add(frequancy);
             }
-            cmb.SelectedIndex = 0;
+            if (cmb.Items.Count > 0)
+                cmb.SelectedIndex = 0;
         }
 
         private void SetMainSpektrBounds(DataProject project)
@@ -441,6 +442,11 @@ namespace PribeRex.Spektr.GUI.Decrement
                 ChangeDecrementValue(delta.Value);
                 
             }
+            else
+            {
+                textBoxD.Text = "";
+                textBoxD.Tag = null;
+            }
         }
 
         private void AddAproximate(MyTChart chart,DataHolder holder, DecrementView dView)
@@ -625,6 +631,7 @@ namespace PribeRex.Spektr.GUI.Decrement
 
         private void buttonAddD_Click(object sender, EventArgs e)
         {
+            if (textBoxD.Tag == null) return;
             var dView = GetDecrementView();
             double decrement = (double) textBoxD.Tag;
             KeyValuePair<double, double>[] apr = null;

@@ -67,6 +67,8 @@ namespace PribeRex.Spektr.GUI.MainForms
         public void PrepareForm(DataProject project)
         {
             this.Project = project;
+            _names.Clear();
+            _notes.Clear();
             this.FillFilesGrid(project);
             this.FillExperimentsGrid(project.Holders.First());
         }

@@ -48,7 +48,7 @@ namespace PribeRex.Spektr.GUI.Report
 
             foreach (var column in columns)
             {
-                sb.Append("<th class='" + column.ClassName + "'>" + column.Title + "</strong></th>");
+                sb.Append("<th class='" + column.ClassName + "'><strong>" + column.Title + "</strong></th>");
             }
 
             sb.Append("</tr>");

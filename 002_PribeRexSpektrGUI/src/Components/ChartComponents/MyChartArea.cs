@@ -108,8 +108,7 @@ namespace PribeRex.Spektr.GUI.Components.ChartComponents
             res.Lines = new MyChartLine[LinesCount];
             for (int i = 0; i < Lines.Length; i++)
             {
-                var line = new MyChartLine { LineColor = Color.Blue, LineWidth = 3 };
-                res.Lines[i] = line;
+                res.Lines[i] = (MyChartLine) Lines[i].Clone();
             }
             return res;
         }

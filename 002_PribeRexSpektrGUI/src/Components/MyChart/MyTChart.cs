@@ -243,7 +243,11 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
         {
             // A zero-sized control would make new Bitmap throw, so drawing is skipped.
             if (Height < 1 || Width < 1) return;
-            if (_needResize) _buffer = new Bitmap(Width, Height);
+            if (_needResize)
+            {
+                if (_buffer != null) _buffer.Dispose();
+                _buffer = new Bitmap(Width, Height);
+            }
 
             if (_needResize || NeedRepaint)
             {
@@ -278,7 +282,10 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
             if (_zooming)
             {
                 var r = GetRectangle(_zoomStartPoint, _zoomEndPoint);
-                g.DrawRectangle(new Pen(Color.Goldenrod, 2), r);
+                using (var pen = new Pen(Color.Goldenrod, 2))
+                {
+                    g.DrawRectangle(pen, r);
+                }
             }
         }
 
@@ -323,6 +330,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
                     {
                         _zooming = true;
                         _zoomStartPoint = new Point(e.X, e.Y);
+                        _zoomEndPoint = _zoomStartPoint;
                     }
                     else if (ModifierKeys == Keys.Control)
                     {
@@ -355,6 +363,10 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
 
                                     case Actions.AddArea:
                                         Area.OnMouseDown(e, right, left);
+                                        break;
+
+                                    case Actions.AddPoint:
+                                        Points.OnMouseDown(e, right, left);
                                         break;
                                 }
                                 Invalidate();

@@ -116,10 +116,9 @@ namespace PribeRex.Spektr.GUI.Helpers.MyDataHelpers
         {
             var series = new Line { Tag = item.Data };
 
-            // Copies LastIndex + 1 time values starting at Time[FirstIndex]; Array.Copy throws if
-            // that range runs past the end of Time.
-            var points = new double[item.Settings.LastIndex + 1];
-            Array.Copy(item.Data.Holder.Time, item.Settings.FirstIndex, points, 0, item.Settings.LastIndex + 1);
+            // Copies the times from Time[FirstIndex] to Time[LastIndex], one for each value.
+            var points = new double[item.Settings.GetLength()];
+            Array.Copy(item.Data.Holder.Time, item.Settings.FirstIndex, points, 0, item.Settings.GetLength());
 
             series.Add(points, item.Values);
 
@@ -134,8 +133,8 @@ namespace PribeRex.Spektr.GUI.Helpers.MyDataHelpers
         {
             var series = new Line { Tag = item.Data };
 
-            var points = new double[item.Settings.LastIndex + 1];
-            Array.Copy(item.Data.Holder.Time, item.Settings.FirstIndex, points, 0, item.Settings.LastIndex + 1);
+            var points = new double[item.Settings.GetLength()];
+            Array.Copy(item.Data.Holder.Time, item.Settings.FirstIndex, points, 0, item.Settings.GetLength());
 
             series.Add(points, item.Values);
 

@@ -89,7 +89,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Areas
             }
             else
             {
-
+                if (Count == 0) base.Add(new MyChartArea());
                 MyChartArea newItem = this.First();
 
                 foreach (var line in newItem.Lines)

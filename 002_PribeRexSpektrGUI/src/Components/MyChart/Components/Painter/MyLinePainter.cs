@@ -22,7 +22,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                 color = item.LineColorSelected;
                 width = item.LineWidthSelected;
             }
-            using (Pen pen = new Pen(new SolidBrush(color), width))
+            using (Pen pen = new Pen(color, width))
             {
                 if (item.Orientation == MyChartLineOrientation.Vertical &&
                     item.Pos.OnScreen >= bounds.Left && item.Pos.OnScreen <= bounds.Right)
@@ -35,7 +35,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                         Rectangle textRect = new Rectangle(item.Pos.OnScreen - (int)size.Width / 2 - Padding, bounds.Bottom + Margin,
                             (int) size.Width + 2*Padding, (int) size.Height + 2*Padding );
                         g.FillRectangle(Brushes.BurlyWood, textRect);
-                        g.DrawRectangle(new Pen(Color.Black), textRect);
+                        g.DrawRectangle(Pens.Black, textRect);
                         g.DrawString(frequancy, font, Brushes.Black, item.Pos.OnScreen - size.Width / 2, bounds.Bottom + Margin + Padding);
                     }
                 }
@@ -53,7 +53,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                             (int)(size.Width + 2 * Padding), 
                             (int)(size.Height + 2 * Padding));
                         g.FillRectangle(Brushes.BurlyWood, textRect);
-                        g.DrawRectangle(new Pen(Color.Black), textRect);   
+                        g.DrawRectangle(Pens.Black, textRect);   
                         g.DrawString(frequancy, font, Brushes.Black, 
                             (float)(bounds.Left - Margin - size.Width - Padding),
                             item.Pos.OnScreen - (int)(size.Height / 2));                  

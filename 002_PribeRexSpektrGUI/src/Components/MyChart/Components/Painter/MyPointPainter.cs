@@ -23,7 +23,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                 lineColor = item.LineColorSelected;
                 lineWidth = item.LineWidthSelected;
             }
-            using (var argLinePen = new Pen(new SolidBrush(lineColor), lineWidth))
+            using (var argLinePen = new Pen(lineColor, lineWidth))
             {
                 if (item.OnScreenX >= bounds.Left && item.OnScreenX <= bounds.Right &&
                         item.OnScreenY >= bounds.Top && item.OnScreenY <= bounds.Bottom)
@@ -50,7 +50,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                                 (int)(argMeasureX.Width + 2 * Padding),
                                 (int)(argMeasureX.Height + 2 * Padding));
                         g.FillRectangle(Brushes.BurlyWood, rectX);
-                        g.DrawRectangle(new Pen(Color.Black), rectX);
+                        g.DrawRectangle(Pens.Black, rectX);
                         g.DrawString(msgX, labelX, Brushes.Black,
                                 item.OnScreenX - argMeasureX.Width / 2,
                                 bounds.Bottom + Margin + Padding);
@@ -66,7 +66,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                                 (int)(argMeasureY.Width + 2 * Padding),
                                 (int)(argMeasureY.Height + 2 * Padding));
                         g.FillRectangle(Brushes.BurlyWood, rectY);
-                        g.DrawRectangle(new Pen(Color.Black), rectY);
+                        g.DrawRectangle(Pens.Black, rectY);
                         g.DrawString(msgY, labelY, Brushes.Black,
                                 bounds.Left - Margin - (int)(argMeasureY.Width + Padding),
                                 item.OnScreenY - (int)(argMeasureY.Height / 2));

@@ -121,8 +121,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Regions
             item.Lines = new MyChartLine[LineNumber];
             for (int i = 0; i < Lines.Length; i++)
             {
-                MyChartLine line = new MyChartLine { LineColor = Color.Blue, LineWidth = 3 };
-                item.Lines[i] = line;
+                item.Lines[i] = (MyChartLine) Lines[i].Clone();
             }
             return item;
         }

@@ -91,7 +91,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Regions
                 {
                     DrawOutside(g, bounds, rect, color);
                 }       
-                using (Pen pen = new Pen(new SolidBrush(item.LineColor), item.LineWidth))
+                using (Pen pen = new Pen(item.LineColor, item.LineWidth))
                 {
                     g.DrawLine(pen, rect.Left, bounds.Top, rect.Left, bounds.Bottom);
                     g.DrawLine(pen, rect.Right, bounds.Top, rect.Right, bounds.Bottom);
