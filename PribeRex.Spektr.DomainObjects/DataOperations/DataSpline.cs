@@ -41,9 +41,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
                     CalculateSpline(mas, masT);
                 }
             }
-            var result = new MyData(mas, myData.Holder) { Name = myData.Name, Settings = { Style = myData.Settings.Style.Clone() } };
-
-            return result;
+            return new MyData(mas, myData.Holder) { Name = myData.Name, Settings = { Style = myData.Settings.Style.Clone() } };
         }
 
         private static void CalculateSpline(double[] masT, double[] mas)

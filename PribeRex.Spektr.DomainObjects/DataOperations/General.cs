@@ -9,8 +9,8 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
 		{
 			if (dec < 1 || dec > source.Length)
 				throw new ArgumentOutOfRangeException();
-			int destArrayLentgh = ((source.Length - 1) / dec) + 1;
-			double[] result = new double[destArrayLentgh];
+			int destArrayLength = ((source.Length - 1) / dec) + 1;
+			double[] result = new double[destArrayLength];
 			int j = 0;
 			for (int i = 0; i < source.Length; i++)
 			{
@@ -24,10 +24,10 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
 
 		public static int GetNearestIndex(this double[] array, double x)
 		{
-			return array != null ? GetNearestTimeIndexSub2(array, x) : 0;
+			return array != null ? FindNearestIndex(array, x) : 0;
 		}
 
-		private static int GetNearestTimeIndexSub2(double[] array, double x)
+		private static int FindNearestIndex(double[] array, double x)
 		{
 			int result = 0;
 			int leftSE = 0, rightSE = array.Length - 1;

@@ -28,8 +28,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
             if (timeStep <= 0) return null;
             var firstIndexValid = Math.Min(firstIndex, lastIndex);
             var lastIndexValid = Math.Max(firstIndex, lastIndex);
-            var listResult = holder.DataList.AsParallel().Select(myData => GetSpektr(myData, firstIndexValid, lastIndexValid, timeStep, step));
-            return listResult.ToList();
+            return holder.DataList.AsParallel().Select(myData => GetSpektr(myData, firstIndexValid, lastIndexValid, timeStep, step)).ToList();
         }
         /// <summary>
         /// Возращает список спектров для каждого myData в holder
@@ -52,8 +51,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
 
             var settings = new SpektrSettings(firstIndex, lastIndex, minHz, maxHz, step);
 
-            var listResult = holder.DataList.AsParallel().Select(myData => GetSpektr(myData, settings, timeStep));
-            return listResult.ToList();
+            return holder.DataList.AsParallel().Select(myData => GetSpektr(myData, settings, timeStep)).ToList();
         }
 
         /// <summary>
@@ -106,7 +104,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
         /// <summary>
         /// Возвращает спектр, используя обычное преобразование фурье вместо бпф
         /// </summary>
-        private static SpektrResult GetFurieSpektr(MyData data, SpektrSettings settings, double timeStamp)
+        private static SpektrResult GetFurieSpektr(MyData data, SpektrSettings settings, double timeStep)
         {
             var countDots = settings.Length;
             var mas = new double[countDots];
@@ -118,7 +116,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
             var countResult = (int)((settings.MaxHz - settings.MinHz) / settings.Step + 1);
             var resultFrequancy = new double[countResult];
             var resultPhase = new double[countResult];
-            var timeStampHz = Math.PI * 2 * timeStamp;
+            var timeStampHz = Math.PI * 2 * timeStep;
             for (var q = 0; q < resultFrequancy.Length; q++)
             {
                 var hz = settings.MinHz + q * settings.Step;
@@ -245,8 +243,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
                 dataArray[i] = data[i];
             }
             var delta = 2 * Math.PI * timeStep;
-            var hz = frequancy;
-            var step = delta * hz;
+            var step = delta * frequancy;
 
             var inversecos = 0.0;
             var inversesin = 0.0;

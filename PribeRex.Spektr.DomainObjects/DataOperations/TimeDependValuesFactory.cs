@@ -16,8 +16,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
 
         private static TimeDependValues GetPhase(MyData data, TimeDependSettings settings)
         {
-            var phase = Spektr.GetPhase(data, settings);
-            return new TimeDependValues(phase, settings, data);
+            return new TimeDependValues(Spektr.GetPhase(data, settings), settings, data);
         }
 
         public static List<TimeDependValues> GetSpektrsValues(IEnumerable<MyData> data, TimeDependSettings settings)
@@ -43,8 +42,7 @@ namespace PribeRex.Spektr.DomainObjects.DataOperations
 
             for (int i = 0; i < first.Values.Length; i++)
             {
-                var dif = second.Values[i] - first.Values[i];
-                retvalue[i] = dif;
+                retvalue[i] = second.Values[i] - first.Values[i];
             }
 			
 			return new TimePhaseDifference(retvalue, first.Settings, second.Data, 0);

@@ -9,17 +9,17 @@ namespace PribeRex.Spektr.DomainObjects.LoadFile
 	{
 		public static DataTable GetSeparatedData(IEnumerable<string> items, int firstLine, params string[] separators)
 		{
-			var qq = from item in items.Skip(firstLine)
+			var query = from item in items.Skip(firstLine)
 			         let array = item.Split(separators, StringSplitOptions.RemoveEmptyEntries)
 			         select array;
-			var l1 = qq.ToList();
-			var columnsCount = l1.Select(x => x.Length).DefaultIfEmpty().Max();
+			var rows = query.ToList();
+			var columnsCount = rows.Select(x => x.Length).DefaultIfEmpty().Max();
 			var result = new DataTable();
 			for (int i = 0; i < columnsCount; i++)
 			{
 				result.Columns.Add("Column " + (i + 1));
 			}
-			foreach (var item in l1)
+			foreach (var item in rows)
 			{
 				result.Rows.Add(item);
 			}

@@ -11,13 +11,13 @@ namespace PribeRex.Spektr.DomainObjects.LoadFile
 			Dictionary<int, string[]> result = new Dictionary<int, string[]>();
 			if (!string.IsNullOrEmpty(inputText))
 			{
-				List<string> qq = inputText.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
-				qq = RemoveFirstLines(qq, removeLines);
-				int ii = 0;
-				foreach (var q in qq)
+				List<string> lines = inputText.Split(new[] { '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).ToList();
+				lines = RemoveFirstLines(lines, removeLines);
+				int index = 0;
+				foreach (var line in lines)
 				{
-					result.Add(ii, q.Split(splitters, StringSplitOptions.RemoveEmptyEntries));
-					ii++;
+					result.Add(index, line.Split(splitters, StringSplitOptions.RemoveEmptyEntries));
+					index++;
 				}
 			}
 			return result;

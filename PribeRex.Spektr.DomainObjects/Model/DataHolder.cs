@@ -192,11 +192,9 @@ namespace PribeRex.Spektr.DomainObjects.Model
         {
             SetNewTime(source.Time);
             _dataList.Clear();
-            MyData newData;
             foreach (MyData data in source.DataList)
             {
-                newData = new MyData(data.Values, this, data.IsComputed) { Settings = data.Settings.Clone(), Name = data.Name};
-                Add(newData);
+                Add(new MyData(data.Values, this, data.IsComputed) { Settings = data.Settings.Clone(), Name = data.Name});
             }
 
             Project.CleanResults();

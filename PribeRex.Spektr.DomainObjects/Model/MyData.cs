@@ -85,10 +85,7 @@ namespace PribeRex.Spektr.DomainObjects.Model
         {
             double[] values = DataOperations.General.Decimate(_originalData, dec);
 
-            MyData myData = new MyData(values, holder, IsComputed) { Settings = Settings.Clone(), Name = Name };
-
-            return myData;
-
+            return new MyData(values, holder, IsComputed) { Settings = Settings.Clone(), Name = Name };
         }
 
         public void Crope(int left, int right)

@@ -15,7 +15,7 @@ namespace PribeRex.Spektr.DomainObjects.Model
 
         public MyDataSettings Clone()
         {
-            MyDataSettings settings = new MyDataSettings
+            return new MyDataSettings
                                           {
                                               Vector = this.Vector,
                                               Offset = this.Offset,
@@ -23,7 +23,6 @@ namespace PribeRex.Spektr.DomainObjects.Model
                                               Style = this.Style.Clone(),
                                               Number = this.Number
                                           };
-            return settings;
         }
     }
 }

@@ -41,10 +41,10 @@ namespace PribeRex.Spektr.DomainObjects.Model
             if (Spektr.Length > 3)
             {
                 // очень "понятная" эвристика
-                double five = 5 * Spektr.Average();
+                double threshold = 5 * Spektr.Average();
                 for (var i = 1; i < Spektr.Length - 1; i++)
                 {
-                    if (Spektr[i] > five && Spektr[i] > Spektr[i - 1] && Spektr[i] > Spektr[i + 1]) result.Add(i);
+                    if (Spektr[i] > threshold && Spektr[i] > Spektr[i - 1] && Spektr[i] > Spektr[i + 1]) result.Add(i);
                 }
             }
 
@@ -61,8 +61,7 @@ namespace PribeRex.Spektr.DomainObjects.Model
                 res = res % Math.PI;
                 arr[i] = res + offset;
             }
-            var result = new PhaseDifferenceOld(arr, Settings.Clone(), Data, offset);
-            return result;
+            return new PhaseDifferenceOld(arr, Settings.Clone(), Data, offset);
         }
     }
 }

@@ -36,7 +36,7 @@ namespace PribeRex.Spektr.DomainObjects.Utils.Keepers
             return result;
         }
 
-        public static LoadError Load(string filename, out DataProject holder)
+        public static LoadError Load(string filename, out DataProject project)
         {
             LoadError result = LoadError.NoError;
             Stream stream = null;
@@ -44,16 +44,16 @@ namespace PribeRex.Spektr.DomainObjects.Utils.Keepers
             {
                 stream = new FileStream(filename, FileMode.Open, FileAccess.Read, FileShare.Read);
                 IFormatter formatter = new BinaryFormatter { Binder = new ProjectBinder() };
-                holder = (DataProject)formatter.Deserialize(stream);
+                project = (DataProject)formatter.Deserialize(stream);
             }
             catch (VerificationException)
             {
-                holder = null;
+                project = null;
                 result = LoadError.VersionMismatch;
             }
             catch (Exception)
             {
-                holder = null;
+                project = null;
                 result = LoadError.Other;
             }
             finally
@@ -76,10 +76,10 @@ namespace PribeRex.Spektr.DomainObjects.Utils.Keepers
             }
 
 
-            string[] Lines = Splitter.GetLines(fileContent);
+            string[] lines = Splitter.GetLines(fileContent);
             string[] splitters = { "\t", " ", ";" };
 
-            DataTable table = DataFormatter.GetSeparatedData(Lines, 0, splitters);
+            DataTable table = DataFormatter.GetSeparatedData(lines, 0, splitters);
 
             //Validation
             DataHolder holder;
