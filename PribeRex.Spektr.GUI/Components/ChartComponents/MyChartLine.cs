@@ -26,18 +26,17 @@ namespace PribeRex.Spektr.GUI.Components.ChartComponents
         {
             if (Orientation == MyChartLineOrientation.Vertical)
             {
-                return Math.Abs(Pos.OnScreen - x) < 4;
+                return Math.Abs(Pos.OnScreen - x) < Delta;
             }
             else
             {
-                return Math.Abs(Pos.OnScreen - y) < 4;
+                return Math.Abs(Pos.OnScreen - y) < Delta;
             }
         }
 
         public override string ToString()
         {
-            var arg = Pos.Argument;
-            return arg.ToString("0.000");
+            return Pos.Argument.ToString("0.000");
         }
     }
 }

@@ -24,7 +24,7 @@ namespace PribeRex.Spektr.GUI.Components.ChartComponents
 
         public override bool IsOn(int x, int y)
         {
-            return Math.Abs(OnScreenX - x) < 4 && Math.Abs(OnScreenY - y) < 4;
+            return Math.Abs(OnScreenX - x) < Delta && Math.Abs(OnScreenY - y) < Delta;
         }
 
         public override string ToString()

@@ -310,8 +310,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
                 height = -height;
             }
 
-            var r = new Rectangle(x, y, width, height);
-            return r;
+            return new Rectangle(x, y, width, height);
         }
 
         #region Mouse events
@@ -342,31 +341,29 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
                             // Any stops at the first component whose TrySelect succeeds, so
                             // earlier components in Components win where they overlap; a new
                             // element is made only when all of them miss.
-                            var anySelectable = Components.Where(x => x.Selectable).Any(x => x.TrySelect(e.X, e.Y));
+                            var anySelected = Components.Where(x => x.Selectable).Any(x => x.TrySelect(e.X, e.Y));
 
-                            if (!anySelectable)
+                            if (!anySelected)
                             {
-                                // right holds the bottom-axis value at the pointer's x, and left
-                                // holds the left-axis value at its y.
-                                var right = Axes.Bottom.CalcPosPoint(e.X);
-                                var left = Axes.Left.CalcPosPoint(e.Y);
+                                var argumentX = Axes.Bottom.CalcPosPoint(e.X);
+                                var argumentY = Axes.Left.CalcPosPoint(e.Y);
                             
                                 switch (_action)
                                 {
                                     case Actions.AddNewRegion:
-                                        Regions.OnMouseDown(e, right, left);
+                                        Regions.OnMouseDown(e, argumentX, argumentY);
                                         break;
 
                                     case Actions.AddNewLine:
-                                        Lines.OnMouseDown(e, right, left);
+                                        Lines.OnMouseDown(e, argumentX, argumentY);
                                         break;
 
                                     case Actions.AddArea:
-                                        Area.OnMouseDown(e, right, left);
+                                        Area.OnMouseDown(e, argumentX, argumentY);
                                         break;
 
                                     case Actions.AddPoint:
-                                        Points.OnMouseDown(e, right, left);
+                                        Points.OnMouseDown(e, argumentX, argumentY);
                                         break;
                                 }
                                 Invalidate();
@@ -378,9 +375,9 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
                 {
                     // A right press tries to lock the first selectable component under the pointer
                     // so it can be moved; the control repaints only if one took the lock.
-                    bool anySelectable = Components.Where(x => x.Selectable).Any(x => x.TryLock(e.X, e.Y));
+                    bool anyLocked = Components.Where(x => x.Selectable).Any(x => x.TryLock(e.X, e.Y));
 
-                    if (anySelectable)
+                    if (anyLocked)
                     {
                         Invalidate();
                     }
@@ -404,13 +401,13 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
                 }
                 else if (SelectionEnabled)
                 {
-                    var right = Axes.Bottom.CalcPosPoint(e.X);
-                    var left = Axes.Left.CalcPosPoint(e.Y);
+                    var argumentX = Axes.Bottom.CalcPosPoint(e.X);
+                    var argumentY = Axes.Left.CalcPosPoint(e.Y);
                     // Every component gets the move, not only selectable ones, and needInvalidate
                     // is set whenever the loop runs.
                     foreach (var component in Components)
                     {
-                        component.OnMouseMove(e, right, left);
+                        component.OnMouseMove(e, argumentX, argumentY);
                         needInvalidate = true;
                     }
                 }
@@ -468,19 +465,17 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
 
             base.OnMouseUp(e);
 
-            // x is the bottom-axis value at the release point, and er is true when the release
-            // lies below the chart rectangle; both go to every component.
             var x = Axes.Bottom.CalcPosPoint(e.X);
-            var er = Chart.ChartRect.Bottom < e.Y;
+            var belowChart = Chart.ChartRect.Bottom < e.Y;
             // Starts true because Components always yields three items. &= evaluates its right
             // side every time, so every component's OnMouseUp runs, and Invalidate follows only
             // when at least one of them returns true.
-            var needRepaint = Components.Any();
+            var noneDeleted = Components.Any();
             foreach (var component in Components)
             {
-                needRepaint &= !component.OnMouseUp(e, x, false, er);
+                noneDeleted &= !component.OnMouseUp(e, x, false, belowChart);
             }
-            if (!needRepaint)
+            if (!noneDeleted)
             {
                 Invalidate();
             }
@@ -526,13 +521,12 @@ namespace PribeRex.Spektr.GUI.Components.MyChart
         {
             var zoomValue = (double)e.Delta / 1200;
             zoomValue = 1 - zoomValue;
-            // leftRatio and topRatio are pixel offsets from the axis starts, not ratios.
-            var leftRatio = e.X - Chart.Axes.Bottom.IStartPos;
-            var topRatio = e.Y - Chart.Axes.Left.IStartPos;
+            var leftOffset = e.X - Chart.Axes.Bottom.IStartPos;
+            var topOffset = e.Y - Chart.Axes.Left.IStartPos;
             var width = (int)((Chart.Axes.Bottom.IEndPos - Chart.Axes.Bottom.IStartPos) * zoomValue);
             var height = (int)((Chart.Axes.Left.IEndPos - Chart.Axes.Left.IStartPos) * zoomValue);
-            var left = e.X - (int) (leftRatio * zoomValue);
-            var top = e.Y -  (int)(topRatio * zoomValue);
+            var left = e.X - (int) (leftOffset * zoomValue);
+            var top = e.Y -  (int)(topOffset * zoomValue);
             return new Rectangle(left, top, width, height);
         }
 

@@ -9,14 +9,14 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components
     public abstract class MyChartComponent<T> : List<T>,IMyChartComponent where T: MyChartComponentBase
     {
 
-        public delegate void MyChartComponenetDelegate(MyChartComponentBase e);
-        public delegate void MyChartComponenetIndexChangedDelegate(int index);
-        public event MyChartComponenetDelegate Selected;
-        public event MyChartComponenetIndexChangedDelegate SelectionChanged;
-        public event MyChartComponenetDelegate ComponentChanged;
-        public event MyChartComponenetDelegate ComponentAdded;
-        public event MyChartComponenetDelegate ComponentChanging;
-        public event MyChartComponenetDelegate ComponentDeleted;
+        public delegate void MyChartComponentDelegate(MyChartComponentBase e);
+        public delegate void MyChartComponentIndexChangedDelegate(int index);
+        public event MyChartComponentDelegate Selected;
+        public event MyChartComponentIndexChangedDelegate SelectionChanged;
+        public event MyChartComponentDelegate ComponentChanged;
+        public event MyChartComponentDelegate ComponentAdded;
+        public event MyChartComponentDelegate ComponentChanging;
+        public event MyChartComponentDelegate ComponentDeleted;
 
         protected void OnSelected()
         {
@@ -123,10 +123,10 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components
         public bool IsOnLine(int x, int y)
         {
             if (!Visible || !Selectable) return false;
-            return IsOnLineInrenal(x, y);
+            return IsOnLineInternal(x, y);
         }
 
-        protected virtual bool IsOnLineInrenal(int x, int y)
+        protected virtual bool IsOnLineInternal(int x, int y)
         {
             return this.Any(i =>!i.Locked && i.IsOn(x, y));
         }
@@ -197,7 +197,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components
             }
         }
 
-        public bool OnMouseUp(MouseEventArgs mouseEventArgs, double d,bool xOut,bool yOut)
+        public bool OnMouseUp(MouseEventArgs mouseEventArgs, double argument,bool xOut,bool yOut)
         {
             if (!Visible || !Selectable) return false;
             bool rez = false;
@@ -211,7 +211,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components
             {                
                 if (yOut)
                 {
-                    rez = InternalOnDeleting(mouseEventArgs, d);
+                    rez = InternalOnDeleting(mouseEventArgs, argument);
                 }
                 else
                 {                    

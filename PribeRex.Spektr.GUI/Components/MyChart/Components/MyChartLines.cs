@@ -57,8 +57,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components
 
         protected override bool InternalOnMouseDown(MouseEventArgs e, double argumentX, double argumentY)
         {
-            MyChartLine newItem = new MyChartLine {Pos = new MyChartLinePoint(e.X, argumentX)};
-            base.Add(newItem);
+            base.Add(new MyChartLine {Pos = new MyChartLinePoint(e.X, argumentX)});
             return true;
         }
 

@@ -36,8 +36,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components
 
         protected override bool InternalOnMouseDown(MouseEventArgs e, double argumentX, double argumentY)
         {
-            var newValue = new MyChartPoint(e.X, argumentX, e.Y, argumentY);
-            Add(newValue);
+            Add(new MyChartPoint(e.X, argumentX, e.Y, argumentY));
 
             return true;
         }

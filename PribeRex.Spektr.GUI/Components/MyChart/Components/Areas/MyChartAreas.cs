@@ -16,12 +16,12 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Areas
             Parent = chart;
         }
 
-        public MyChartArea Add(double x, double y)
+        public MyChartArea Add(double x1, double x2)
         {
             MyChartArea item = new MyChartArea();
-            MyChartLinePoint lp = new MyChartLinePoint(Parent.Convertor.DiagramXToPointX(x), x);
-            MyChartLinePoint rp = new MyChartLinePoint(Parent.Convertor.DiagramXToPointX(y), y);
-            if (x < y)
+            MyChartLinePoint lp = new MyChartLinePoint(Parent.Convertor.DiagramXToPointX(x1), x1);
+            MyChartLinePoint rp = new MyChartLinePoint(Parent.Convertor.DiagramXToPointX(x2), x2);
+            if (x1 < x2)
             {
                 item.Lines[0].Pos = lp;
                 item.Lines[1].Pos = rp;
@@ -36,7 +36,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Areas
             return item;
         }
 
-        protected override bool IsOnLineInrenal(int x, int y)
+        protected override bool IsOnLineInternal(int x, int y)
         {
             // если попали на линию любой из областей возвращаем true
             return Enumerable.Any(this, area => area.Lines.Any(line => !line.Locked && line.IsOn(x, y)));

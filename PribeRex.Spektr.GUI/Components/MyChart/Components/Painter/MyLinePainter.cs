@@ -55,7 +55,7 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                         g.FillRectangle(Brushes.BurlyWood, textRect);
                         g.DrawRectangle(Pens.Black, textRect);   
                         g.DrawString(frequancy, font, Brushes.Black, 
-                            (float)(bounds.Left - Margin - size.Width - Padding),
+                            bounds.Left - Margin - size.Width - Padding,
                             item.Pos.OnScreen - (int)(size.Height / 2));                  
                     }                  
                 }             

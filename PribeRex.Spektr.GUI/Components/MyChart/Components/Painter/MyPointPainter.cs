@@ -28,12 +28,12 @@ namespace PribeRex.Spektr.GUI.Components.MyChart.Components.Painter
                 if (item.OnScreenX >= bounds.Left && item.OnScreenX <= bounds.Right &&
                         item.OnScreenY >= bounds.Top && item.OnScreenY <= bounds.Bottom)
                 {
-                    int crossWidth = Math.Max(item.OnScreenX - PointCrossLength, bounds.Left);
-                    int crossHeight = Math.Min(item.OnScreenX + PointCrossLength, bounds.Right);
+                    int crossLeft = Math.Max(item.OnScreenX - PointCrossLength, bounds.Left);
+                    int crossRight = Math.Min(item.OnScreenX + PointCrossLength, bounds.Right);
                     int crossTop = Math.Max(item.OnScreenY - PointCrossLength, bounds.Top);
                     int crossBottom = Math.Min(item.OnScreenY + PointCrossLength, bounds.Bottom);
                     g.DrawLine(argLinePen, item.OnScreenX, crossTop, item.OnScreenX, crossBottom);
-                    g.DrawLine(argLinePen, crossWidth, item.OnScreenY, crossHeight, item.OnScreenY);
+                    g.DrawLine(argLinePen, crossLeft, item.OnScreenY, crossRight, item.OnScreenY);
                     g.FillEllipse(Brushes.Black,
                             item.OnScreenX - PointCrossCircle / 2,
                             item.OnScreenY - PointCrossCircle / 2,
