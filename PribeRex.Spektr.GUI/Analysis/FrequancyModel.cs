@@ -52,15 +52,13 @@ namespace PribeRex.Spektr.GUI.Analysis
         {
             var to = Holder.Time.Length-1;
             var max = Holder.Frequancy / 2;
-            var res = DomainObjects.DataOperations.Spektr.CalculateSpektrs(Holder, 0, to, 0, max,0.05);
-            return res;
+            return DomainObjects.DataOperations.Spektr.CalculateSpektrs(Holder, 0, to, 0, max,0.05);
         }
 
         public List<SpektrResult> CalculateSelectedSpektr(double minHz, double maxHz)
         {
             var to = Holder.Time.Length - 1;
-            var res = DomainObjects.DataOperations.Spektr.CalculateSpektrs(Holder, 0, to, minHz, maxHz, 0);
-            return res;
+            return DomainObjects.DataOperations.Spektr.CalculateSpektrs(Holder, 0, to, minHz, maxHz, 0);
         }        
     }
 }

@@ -13,14 +13,6 @@ using PribeRex.Spektr.GUI.Components.ChartComponents;
 using PribeRex.Spektr.GUI.Components.MyChart;
 using PribeRex.Spektr.GUI.Helpers;
 using PribeRex.Spektr.GUI.Interfaces;
-using FreqData =
-System.Collections.Generic.KeyValuePair<PribeRex.Spektr.DomainObjects.Model.Results.ResultFrequancy ,double>;
-using MyDataVector = PribeRex.Spektr.DomainObjects.Model.MyData.Vector;
-using FreqDataList = System.
-    Collections.Generic.List<System.
-                                 Collections.Generic.
-                                 KeyValuePair<PribeRex.Spektr.DomainObjects.Model.Results.ResultFrequancy,
-                                              double>>;
 
 namespace PribeRex.Spektr.GUI.Decrement
 {
@@ -46,7 +38,7 @@ namespace PribeRex.Spektr.GUI.Decrement
             Table
         }
 
-        private Steps _currentSrep;
+        private Steps _currentStep;
         private double _minFrequancy;
         private double _maxFrequancy;
         private bool _columnListPopulates;
@@ -65,12 +57,12 @@ namespace PribeRex.Spektr.GUI.Decrement
             get
             {
                 DecrementResult res = null;
-                var sellCells = dataGridDraft.SelectedCells;
-                var sellRows = dataGridDraft.SelectedRows;
-                if(sellRows.Count == 1)
-                    res = sellRows[0].Tag as DecrementResult;
-                if(sellCells.Count ==1)
-                    res = sellCells[0].OwningRow.Tag as DecrementResult;
+                var selectedCells = dataGridDraft.SelectedCells;
+                var selectedRows = dataGridDraft.SelectedRows;
+                if(selectedRows.Count == 1)
+                    res = selectedRows[0].Tag as DecrementResult;
+                if(selectedCells.Count ==1)
+                    res = selectedCells[0].OwningRow.Tag as DecrementResult;
                 return res;
             }
         }
@@ -107,7 +99,7 @@ namespace PribeRex.Spektr.GUI.Decrement
 
         private void SetAnalysStepForm(Steps step)
         {
-            _currentSrep = step;
+            _currentStep = step;
             buttonSave.Enabled = step == Steps.Table && !dataGridFinish.Rows.Cast<DataGridViewRow>().Any(row=> row.Cells[ColumnDecrement.DisplayIndex].Value == "");
             switch (step)
             {
@@ -415,12 +407,11 @@ namespace PribeRex.Spektr.GUI.Decrement
 
         private static TimeDependSettings GetDecrementSettings(DataHolder holder, double frequancy)
         {
-            var result = new TimeDependSettings(
+            return new TimeDependSettings(
                     0,
                     (int)(holder.Time.Length * 0.2),
                     (int)(holder.Time.Length * 0.8),
-                    /* frequancy  */frequancy);
-            return result;
+                    frequancy);
         }
 
         private void UpdateAproximate(MyTChart chart, DataHolder holder)
@@ -542,11 +533,11 @@ namespace PribeRex.Spektr.GUI.Decrement
             var decrement = dataGridDraft.Rows[e.RowIndex].Tag as DecrementResult;
             if (dataGridDraft.Columns[e.ColumnIndex] == ColumnSetDecrement && decrement != null)
             {
-                if (_currentSrep == Steps.Draft)
+                if (_currentStep == Steps.Draft)
                 {
                     dataGridDraft.Rows.RemoveAt(e.RowIndex);
                     _decrements.Remove(decrement);
-                }else if (_currentSrep == Steps.Table)
+                }else if (_currentStep == Steps.Table)
                 {
                     foreach (var row in dataGridDraft.Rows.Cast<DataGridViewRow>())
                     {
@@ -600,20 +591,19 @@ namespace PribeRex.Spektr.GUI.Decrement
             var item = e.Item;
             var data = item.Tag as MyData;
             if (data == null) return;
-            var cheched = item.Checked;
-            SetSeriesVisible(mainChart, cheched, data);
-            SetSeriesVisible(decrementChart, cheched, data);
+            var isChecked = item.Checked;
+            SetSeriesVisible(mainChart, isChecked, data);
+            SetSeriesVisible(decrementChart, isChecked, data);
             mainChart.NeedRepaint = true;
             mainChart.Invalidate();
             decrementChart.NeedRepaint = true;
             decrementChart.Invalidate();
-            _checkedColumns[WorkHolder][data] = cheched;
+            _checkedColumns[WorkHolder][data] = isChecked;
         }
 
         private void cmbFreq_SelectedIndexChanged(object sender, EventArgs e)
         {
-            var resFreq = SelectedFrequancy;
-            HighlightFreqLine(resFreq);
+            HighlightFreqLine(SelectedFrequancy);
             RedrawDecrementChart();
         }
 
@@ -645,10 +635,10 @@ namespace PribeRex.Spektr.GUI.Decrement
                     apr[i] = new KeyValuePair<double, double>(seria.XValues[i], seria.YValues[i]);
                 }
             }
-            var decrSettings = new DecrementFamily(WorkHolder,dView.Family.Settings);
+            var decrementFamily = new DecrementFamily(WorkHolder,dView.Family.Settings);
             var result = new DecrementResult(
                 decrement,
-                WorkHolder, SelectedFrequancy, decrSettings, apr);
+                WorkHolder, SelectedFrequancy, decrementFamily, apr);
 
             result.DecrementFamily.DataList.AddRange(GetVisibleData());
             _decrements.Add(result);
@@ -677,7 +667,7 @@ namespace PribeRex.Spektr.GUI.Decrement
                 var d = line.Tag as MyData;
                 if(d != null)
                 {
-                    line.LinePen.Width = (int)d.Settings.Style.Width;
+                    line.LinePen.Width = d.Settings.Style.Width;
                     if(data.Contains(d))
                     {
                         line.LinePen.Width += 2;
@@ -711,7 +701,7 @@ namespace PribeRex.Spektr.GUI.Decrement
 
         private void dataGridDraft_SelectionChanged(object sender, EventArgs e)
         {
-            if (_currentSrep == Steps.Table)
+            if (_currentStep == Steps.Table)
             {
                 ShowSelectedDecrement();
             }

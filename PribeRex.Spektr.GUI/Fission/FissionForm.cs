@@ -112,8 +112,7 @@ namespace PribeRex.Spektr.GUI.Fission
             tChartData.Series.Clear();
             foreach (var data in holder.DataList)
             {
-                var ser = Helpers.MyDataHelpers.MyDataHelper.ToSpektrSeries(data);
-                tChartData.Series.Add(ser);
+                tChartData.Series.Add(Helpers.MyDataHelpers.MyDataHelper.ToSpektrSeries(data));
             }
         }
 
@@ -121,8 +120,7 @@ namespace PribeRex.Spektr.GUI.Fission
         {
             if (tChartFission.Series.Count == 0)
             {
-                var series = new Steema.TeeChart.Styles.Line();
-                tChartFission.Series.Add(series);
+                tChartFission.Series.Add(new Steema.TeeChart.Styles.Line());
             }
 
             var chartSeries = tChartFission[0];

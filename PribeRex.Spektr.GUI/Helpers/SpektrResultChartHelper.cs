@@ -102,11 +102,9 @@ namespace PribeRex.Spektr.GUI.Helpers
         public static void DrawTimePhaseDifferenceChart(MyTChart chart, IEnumerable<TimePhaseDifference> items)
         {
             chart.Series.Clear();
-            Series series;
             foreach (var item in items)
             {
-                series = item.ToPhaseSeries();
-                chart.Series.Add(series);
+                chart.Series.Add(item.ToPhaseSeries());
             }
 
             if (items.Any())

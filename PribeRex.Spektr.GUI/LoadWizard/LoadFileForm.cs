@@ -32,7 +32,7 @@ namespace PribeRex.Spektr.GUI.LoadWizard
         private DataProject Project { get; set; }
 
         private DataHolder Holder { get; set; }
-        private int previosFirstLine = 0;
+        private int previousFirstLine = 0;
 
         public LoadFileForm()
         {
@@ -53,7 +53,7 @@ namespace PribeRex.Spektr.GUI.LoadWizard
             {
                 this.Lines = Splitter.GetLines(text);
 
-                this.numUpDownLine.Maximum = (decimal) (Lines.Length - 1);
+                this.numUpDownLine.Maximum = Lines.Length - 1;
 
                 this.dataGridViewMain.DataSource = DataFormatter.GetRawTable(Lines);
             }
@@ -246,9 +246,7 @@ namespace PribeRex.Spektr.GUI.LoadWizard
 
             if (this.comboBoxTimeColumn.Items.Count > 1)
             {
-                var res = Math.Max(this.comboBoxTimeColumn.Items.IndexOf(selected), 0);
-
-                this.comboBoxTimeColumn.SelectedIndex = res;
+                this.comboBoxTimeColumn.SelectedIndex = Math.Max(this.comboBoxTimeColumn.Items.IndexOf(selected), 0);
                 this.comboBoxTimeColumn.Enabled = true;
                 this.radioButton1.Enabled = true;
             }
@@ -370,8 +368,8 @@ namespace PribeRex.Spektr.GUI.LoadWizard
 
         private void dataGridViewMain_RowHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)
         {
-            if (this._formState == FormStates.PureView && (decimal)e.RowIndex >= this.numUpDownLine.Minimum
-                      && (decimal)e.RowIndex <= this.numUpDownLine.Maximum)
+            if (this._formState == FormStates.PureView && e.RowIndex >= this.numUpDownLine.Minimum
+                      && e.RowIndex <= this.numUpDownLine.Maximum)
             {
                 SetNewFirstLine(e.RowIndex, true);
             }
@@ -379,7 +377,7 @@ namespace PribeRex.Spektr.GUI.LoadWizard
 
         private void SetNewFirstLine(int newValue, bool changeValue)
         {
-            var prev = this.previosFirstLine;
+            var prev = this.previousFirstLine;
 
             if (changeValue)
             {
@@ -394,7 +392,7 @@ namespace PribeRex.Spektr.GUI.LoadWizard
                 this.dataGridViewMain.Rows[newValue].HeaderCell.Style.BackColor = Color.LightCoral;
             }
 
-            this.previosFirstLine = newValue;
+            this.previousFirstLine = newValue;
         }
 
         private void dataGridViewMain_ColumnHeaderMouseDoubleClick(object sender, DataGridViewCellMouseEventArgs e)

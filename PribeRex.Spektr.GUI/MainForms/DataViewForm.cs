@@ -52,8 +52,7 @@ namespace PribeRex.Spektr.GUI.MainForms
 
         private void DrawTable(DataHolder holder)
         {
-            var tab = holder.ToDataTable();
-            dataGridViewMain.DataSource = tab;
+            dataGridViewMain.DataSource = holder.ToDataTable();
         }
 
         private void button1_Click(object sender, EventArgs e)
@@ -74,22 +73,22 @@ namespace PribeRex.Spektr.GUI.MainForms
             }
         }
 
-        private void button2_Click(object sender, EventArgs e)
+        private void buttonApply_Click(object sender, EventArgs e)
         {
             if(_modifiedHolder!=null)
             {
                 _modifiedHolder.ChartSettings = _holder.ChartSettings;
                 _holder.CopyData(_modifiedHolder);
-                var b = MainForm.Instance.ActiveMdiChild as WorkArea;
-                if (b != null)
+                var workArea = MainForm.Instance.ActiveMdiChild as WorkArea;
+                if (workArea != null)
                 {
-                    b.ApplySettings(_holder);
+                    workArea.ApplySettings(_holder);
                 }
             }
             Close();
         }
 
-        private void button3_Click(object sender, EventArgs e)
+        private void buttonCancel_Click(object sender, EventArgs e)
         {
             Close();
         }
@@ -232,7 +231,7 @@ namespace PribeRex.Spektr.GUI.MainForms
             this.buttonApply.TabIndex = 12;
             this.buttonApply.Text = "Примінити";
             this.buttonApply.UseVisualStyleBackColor = true;
-            this.buttonApply.Click += new EventHandler(this.button2_Click);
+            this.buttonApply.Click += new EventHandler(this.buttonApply_Click);
             // 
             // buttonCancel
             // 
@@ -243,7 +242,7 @@ namespace PribeRex.Spektr.GUI.MainForms
             this.buttonCancel.TabIndex = 13;
             this.buttonCancel.Text = "Відмнити";
             this.buttonCancel.UseVisualStyleBackColor = true;
-            this.buttonCancel.Click += new EventHandler(this.button3_Click);
+            this.buttonCancel.Click += new EventHandler(this.buttonCancel_Click);
             // 
             // DataViewForm
             // 

@@ -171,14 +171,12 @@ namespace PribeRex.Spektr.GUI.MainForms
         {
             foreach (var kv in _names)
             {
-                var h = kv;
-                h.Key.Name = h.Value;
+                kv.Key.Name = kv.Value;
             }
 
             foreach (var kv in _notes)
             {
-                var h = kv;
-                h.Key.Note = h.Value;
+                kv.Key.Note = kv.Value;
             }
 
             MainForm.Instance.UpdateProjectTree();

@@ -131,7 +131,7 @@ namespace PribeRex.Spektr.GUI.MainForms
             else
             {
                 area.Activate();
-                ((IChildWindow)area).NodeSelected();
+                area.NodeSelected();
             }
             return area;
         }
@@ -184,7 +184,7 @@ namespace PribeRex.Spektr.GUI.MainForms
         public LoadFileForm Import(string fileName)
         {
             var form = new LoadFileForm();
-            ((IFormPreparable)form).PrepareForm(fileName, new FileStrategy().LoadFile(fileName), Project);
+            form.PrepareForm(fileName, new FileStrategy().LoadFile(fileName), Project);
             ShowOwned(form);
             return form;
         }
@@ -286,9 +286,9 @@ namespace PribeRex.Spektr.GUI.MainForms
                 MessageBox.Show(this, "Відкрийте експеримент.", frequanciesMenuItem.Text);
                 return;
             }
-            IDataHolderForm form = new FrequancyForm();
+            var form = new FrequancyForm();
             form.PrepareForm(holder);
-            ShowOwned((Form)form);
+            ShowOwned(form);
         }
 
         private void decrementsMenuItem_Click(object sender, EventArgs e)

@@ -62,8 +62,7 @@ namespace PribeRex.Spektr.GUI.Helpers.MyDataHelpers
             series.Visible = style.Visible;
             series.Color = style.Color;
             series.ShowInLegend = false;
-            // The width is truncated to a whole pixel, so 1.8 becomes 1.
-            series.LinePen.Width = (int) style.Width;
+            series.LinePen.Width = style.Width;
         }
 
         public static Series ToSpektrSeries(this SpektrResult spektr, bool ignoreVisible = false)
